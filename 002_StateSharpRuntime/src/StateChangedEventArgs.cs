@@ -25,10 +25,7 @@ namespace StateSharp.Runtime
 		}
 
 
-		/// <summary>
-		/// The constructor is private, so instances can be created only from inside this class.
-		/// </summary>
-		private StateChangedEventArgs(string oldState, string newState)
+		public StateChangedEventArgs(string oldState, string newState)
 		{
 			this.oldState = oldState;
 			this.newState = newState;
