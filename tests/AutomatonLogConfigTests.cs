@@ -23,7 +23,7 @@ public class AutomatonLogConfigTests
         </automatonLog>");
         Assert.Equal("arm.log", config["Arm"]);
         Assert.True(config.Contains("Arm"));
-        Assert.Equal(1, config.Count);
+        Assert.Single(config);
         Assert.Null(config["Unknown"]);
     }
 
@@ -33,6 +33,6 @@ public class AutomatonLogConfigTests
         AutomatonLogConfig config = Create(@"<automatonLog Enabled='false'>
             <automatonLogInstance Name='Arm' File='arm.log' />
         </automatonLog>");
-        Assert.Equal(0, config.Count);
+        Assert.Empty(config);
     }
 }
